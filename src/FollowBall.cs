@@ -1,0 +1,44 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Moves the camera one unit forward for each tap, to keep pace with the ball's step.
+/// </summary>
+public class FollowBall : MonoBehaviour
+{
+
+    Vector3 new_position; // forward position
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Check for click and the game has started and game is not over
+        if (Input.GetMouseButtonDown(0) && (!BallMov.Game_Over) && BallMov.gamestarto)
+        {
+
+            // Move forward
+            new_position = transform.position;
+
+            new_position.z += 1;
+
+            // Rapid taps start overlapping coroutines. Each loop runs until it reaches its own
+            // target.
+            StartCoroutine(move_forward());
+        }
+    }
+
+    IEnumerator move_forward()
+    {
+
+        while (transform.position != new_position)
+        {
+
+            // Move forward toward new position
+            transform.position = Vector3.MoveTowards(transform.position, new_position, 7 * Time.deltaTime);
+
+            yield return null;
+        }
+    }
+
+
+}
