@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -146,7 +147,7 @@ public class JobTests
         GameObject ball = FindAll("Ball")[0];
         float left = 0;
         float right = 0;
-        var seen = new System.Collections.Generic.HashSet<string>();
+        HashSet<string> seen = new HashSet<string>();
         for (int i = 0; i < 400; i++)
         {
             Engine.Frame();
@@ -259,6 +260,7 @@ public class JobTests
         Engine.Frame(middle);
         Engine.Run(0.3f);
         Assert.All(FindAll("Block"), block => Assert.Equal(new Vector3(block.transform.position.x, 0, 5), block.transform.position));
+        Assert.False(PushF.pushed);
         Assert.Equal(new[] { -1.1f, 0, 1.1f, 2.2f }, FindAll("Block").Select(block => block.transform.position.x).OrderBy(x => x));
         Assert.Equal(new float[] { 4, 4, 5, 5, 2, 2, 3, 3 }, FindAll("Stopper").Select(stopper => stopper.transform.position.z));
     }

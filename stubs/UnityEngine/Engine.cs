@@ -138,7 +138,7 @@ namespace UnityEngine
 
         static void Tell(GameObject target, string message, Collider other)
         {
-            foreach (MonoBehaviour script in target.components.OfType<MonoBehaviour>().ToList())
+            foreach (MonoBehaviour script in target.components.OfType<MonoBehaviour>())
             {
                 Call(script, message, other);
             }
