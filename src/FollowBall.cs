@@ -9,6 +9,15 @@ public class FollowBall : MonoBehaviour
 
     Vector3 new_position; // forward position
 
+    // Use this for initialization
+    void Start()
+    {
+
+        // The first target is where the camera stands
+        new_position = transform.position;
+
+    }
+
     // Update is called once per frame
     void Update()
     {
@@ -16,13 +25,11 @@ public class FollowBall : MonoBehaviour
         if (Input.GetMouseButtonDown(0) && (!BallMov.Game_Over) && BallMov.gamestarto)
         {
 
-            // Move forward
-            new_position = transform.position;
-
+            // Move forward from the last target, so a tap before the camera arrives loses no step
             new_position.z += 1;
 
-            // Rapid taps start overlapping coroutines. Each loop runs until it reaches its own
-            // target.
+            // Rapid taps start overlapping coroutines. Each loop runs toward the latest target
+            // until the camera reaches it.
             StartCoroutine(move_forward());
         }
     }

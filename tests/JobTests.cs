@@ -201,6 +201,13 @@ public class JobTests
         Assert.Equal(2.04f * Time.deltaTime, Math.Abs(Position("Ball").x - x), 4);
         Engine.Run(0.5f);
         Assert.Equal(-5, Position("Camera").z);
+
+        // Two taps a frame apart: the camera, still on its way after the first, follows both
+        Engine.Frame(middle);
+        Engine.Frame(middle);
+        Engine.Run(0.5f);
+        Assert.Equal(3, Position("Ball").z);
+        Assert.Equal(-3, Position("Camera").z);
     }
 
     [Fact]
