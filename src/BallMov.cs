@@ -11,7 +11,6 @@ public class BallMov : MonoBehaviour
 
     int direction; // Direction toward wich it is moving
     float speed; // Speed of the ball
-    Vector3 nextposition; // Vector to calculate next position
     int color; // Color Number
     public Renderer rend; // To access material 
 
@@ -33,7 +32,6 @@ public class BallMov : MonoBehaviour
     /// </summary>
     public static int score; // Global score
 
-    Vector3 temp; // Temporay vector
     Vector3 temp1; // Temporay vector
 
     // Use this for initialization

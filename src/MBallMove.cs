@@ -8,7 +8,6 @@ using System.Collections;
 public class MBallMove : MonoBehaviour
 {
 
-    Vector3 nextposition; // Vector to calculate next position
     int color; // Color Number
     public Renderer rend; // To access material 
 
