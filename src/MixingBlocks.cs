@@ -12,7 +12,7 @@ public class MixingBlocks : MonoBehaviour
     public GameObject box4; // Box4
 
     /// <summary>
-    /// Not used in the code shown; the slots are hard-coded as -1.1, 0, 1.1 and 2.2.
+    /// Not used; the slots are hard-coded as -1.1, 0, 1.1 and 2.2.
     /// </summary>
     Vector3[] positions_of_boxes; // Array to store positions
 
@@ -52,39 +52,39 @@ public class MixingBlocks : MonoBehaviour
     {
 
         // Choose random possiblity
-        int x = Random.Range(1, 7);
+        int possibility = Random.Range(1, 7);
 
-        if (x == 1)
+        if (possibility == 1)
         {
 
             one();
 
         }
-        else if (x == 2)
+        else if (possibility == 2)
         {
 
             two();
 
         }
-        else if (x == 3)
+        else if (possibility == 3)
         {
 
             three();
 
         }
-        else if (x == 4)
+        else if (possibility == 4)
         {
 
             four();
 
         }
-        else if (x == 5)
+        else if (possibility == 5)
         {
 
             five();
 
         }
-        else if (x == 6)
+        else if (possibility == 6)
         {
 
             six();
