@@ -91,7 +91,7 @@ public static class Scenes
 
         // One row of four blocks, C1 to C4, that MixingBlocks shuffles
         GameObject[] blocks = new GameObject[4];
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < blocks.Length; i++)
         {
             blocks[i] = Solid("Block", "C" + (i + 1), new Vector3(-1.1f + 1.1f * i, 0, 1), Cube(1));
             blocks[i].AddComponent<Renderer>().material.mainTexture = colours[i];
